@@ -12,7 +12,7 @@ namespace Demo
             // see https://aka.ms/applicationconfiguration.
             ApplicationConfiguration.Initialize();
             // The sign-in form is the main form; the application exits when it closes.
-            Application.Run(new Authform());
+            Application.Run(new Reg());
         }
     }
 }

@@ -212,6 +212,7 @@ namespace Demo
             Controls.Add(textBoxTitle);
             Controls.Add(textBoxID);
             Controls.Add(dataGridView1);
+            Font = new Font("Segoe UI", 9F);
             Name = "Products";
             Text = "Products";
             Load += Products_Load;
