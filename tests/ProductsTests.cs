@@ -58,6 +58,8 @@ namespace Demo.Tests
                     Products form = Ui.ShowProducts("Администратор");
                     Assert.IsAssignableFrom<Image>(Row(form, "Фото есть").Cells["ProductImage"].FormattedValue);
                     Assert.Empty(Ui.Boxes);
+                    // Each repaint formats the cell again; the missing file is reported once.
+                    Assert.Null(Row(form, "Фото нет").Cells["ProductImage"].FormattedValue);
                     Assert.Null(Row(form, "Фото нет").Cells["ProductImage"].FormattedValue);
                     Assert.StartsWith("Ошибка: Файл не найден: C# НЕ ВИДИТ файл по этому пути", Ui.Boxes.Single());
                 });

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -11,6 +12,9 @@ namespace Demo
     {
         // Твоя строка подключения с root и паролем
         string connectionString = "server=localhost;port=3306;username=root;password=your_password;database=demo;";
+        // Фото, уже загруженные по пути, и пути, о которых уже сообщено
+        readonly Dictionary<string, Image> images = new Dictionary<string, Image>();
+        readonly HashSet<string> reportedPaths = new HashSet<string>();
 
         public Products()
         {
@@ -390,9 +394,9 @@ namespace Demo
 
         private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            // This runs every time a photo cell is formatted, so the image file is opened on each
-            // repaint, not once per load. e.Value is only the displayed value; the cell itself
-            // keeps no image.
+            // This runs every time a photo cell is formatted, so each path's image is read once and
+            // kept in images, and a path that fails is reported once. e.Value is only the displayed
+            // value; the cell itself keeps no image.
             if (dataGridView1.Columns[e.ColumnIndex].Name == "ProductImage" && e.RowIndex >= 0)
             {
                 DataGridViewRow row = dataGridView1.Rows[e.RowIndex];
@@ -411,22 +415,30 @@ namespace Demo
                         // 2. Проверяем на диске
                         if (File.Exists(relativePath))
                         {
-                            using (FileStream fs = new FileStream(relativePath, FileMode.Open, FileAccess.Read))
+                            // A copy needs no open stream to paint, unlike an image read from one.
+                            if (!images.ContainsKey(relativePath))
                             {
-                                e.Value = Image.FromStream(fs);
+                                using (FileStream fs = new FileStream(relativePath, FileMode.Open, FileAccess.Read))
+                                using (Image image = Image.FromStream(fs))
+                                {
+                                    images[relativePath] = new Bitmap(image);
+                                }
                             }
+                            e.Value = images[relativePath];
                         }
                         else
                         {
-                            MessageBox.Show("C# НЕ ВИДИТ файл по этому пути:\n\n\"" + relativePath + "\"\n\nПроверь, совпадает ли имя файла и буквы!",
-                                "Ошибка: Файл не найден");
+                            if (reportedPaths.Add(relativePath))
+                                MessageBox.Show("C# НЕ ВИДИТ файл по этому пути:\n\n\"" + relativePath + "\"\n\nПроверь, совпадает ли имя файла и буквы!",
+                                    "Ошибка: Файл не найден");
                             e.Value = null;
                         }
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Файл найден, но C# не может его открыть.\nОшибка: " + ex.Message,
-                            "Ошибка формата");
+                        if (reportedPaths.Add(relativePath))
+                            MessageBox.Show("Файл найден, но C# не может его открыть.\nОшибка: " + ex.Message,
+                                "Ошибка формата");
                         e.Value = null;
                     }
                 }
