@@ -36,7 +36,7 @@ namespace Demo.Tests
             {
                 Products form = Ui.ShowProducts(role);
                 Assert.Equal(4, Rows(form).Length);
-                foreach (string name in new[] { "textBoxSearch", "comboBoxFilter", "btnNext" })
+                foreach (string name in new[] { "textBoxSearch", "comboBoxFilter", "btnOrders" })
                     Assert.Equal(search, Ui.Find<Control>(form, name).Visible);
                 foreach (string name in new[] { "btnAdd", "btnUppdate", "btnDelete", "btnClear", "textBoxID", "textBoxTitle", "textBoxImagePath" })
                     Assert.Equal(edit, Ui.Find<Control>(form, name).Visible);

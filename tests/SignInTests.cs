@@ -24,7 +24,7 @@ namespace Demo.Tests
             {
                 Assert.Equal("Менеджер", AuthUser.Role);
                 Assert.Equal("Петрова Мария Сергеевна", AuthUser.FIO);
-                Assert.True(Shows(products, "btnNext") && Shows(products, "textBoxSearch"));
+                Assert.True(Shows(products, "btnOrders") && Shows(products, "textBoxSearch"));
                 Assert.False(Shows(products, "btnAdd") || Shows(products, "textBoxTitle"));
                 products.Close();
             });
@@ -71,7 +71,7 @@ namespace Demo.Tests
                 orders.Close();
             });
             bool shown = false;
-            Ui.Run(() => { products = Ui.ShowProducts("Менеджер"); Ui.Click(products, "btnNext"); shown = products.Visible; });
+            Ui.Run(() => { products = Ui.ShowProducts("Менеджер"); Ui.Click(products, "btnOrders"); shown = products.Visible; });
             Assert.True(shown);
             Assert.Empty(Ui.Boxes);
         }

@@ -43,7 +43,7 @@ namespace Demo
             textBoxImagePath = new TextBox();
             btnClear = new Button();
             btnLogout = new Button();
-            btnNext = new Button();
+            btnOrders = new Button();
             ((System.ComponentModel.ISupportInitialize)dataGridView1).BeginInit();
             SuspendLayout();
             // 
@@ -181,22 +181,22 @@ namespace Demo
             btnLogout.UseVisualStyleBackColor = true;
             btnLogout.Click += btnLogout_Click;
             // 
-            // btnNext
+            // btnOrders
             // 
-            btnNext.Location = new Point(251, 392);
-            btnNext.Name = "btnNext";
-            btnNext.Size = new Size(75, 23);
-            btnNext.TabIndex = 6;
-            btnNext.Text = "Заказы";
-            btnNext.UseVisualStyleBackColor = true;
-            btnNext.Click += btnNext_Click;
+            btnOrders.Location = new Point(251, 392);
+            btnOrders.Name = "btnOrders";
+            btnOrders.Size = new Size(75, 23);
+            btnOrders.TabIndex = 6;
+            btnOrders.Text = "Заказы";
+            btnOrders.UseVisualStyleBackColor = true;
+            btnOrders.Click += btnOrders_Click;
             // 
             // Products
             // 
             AutoScaleDimensions = new SizeF(7F, 15F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(800, 450);
-            Controls.Add(btnNext);
+            Controls.Add(btnOrders);
             Controls.Add(btnLogout);
             Controls.Add(textBoxSearch);
             Controls.Add(comboBoxFilter);
@@ -238,6 +238,6 @@ namespace Demo
         private TextBox textBoxImagePath;
         private Button btnClear;
         private Button btnLogout;
-        private Button btnNext;
+        private Button btnOrders;
     }
 }

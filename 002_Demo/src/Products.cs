@@ -43,7 +43,7 @@ namespace Demo
             {
                 textBoxSearch.Visible = false;
                 comboBoxFilter.Visible = false;
-                btnNext.Visible = false;
+                btnOrders.Visible = false;
                 btnAdd.Visible = false;
                 btnUppdate.Visible = false;
                 btnDelete.Visible = false;
@@ -54,7 +54,7 @@ namespace Demo
             {
                 textBoxSearch.Visible = true;
                 comboBoxFilter.Visible = true;
-                btnNext.Visible = true;
+                btnOrders.Visible = true;
                 btnAdd.Visible = false;
                 btnUppdate.Visible = false;
                 btnDelete.Visible = false;
@@ -65,7 +65,7 @@ namespace Demo
             {
                 textBoxSearch.Visible = true;
                 comboBoxFilter.Visible = true;
-                btnNext.Visible = true;
+                btnOrders.Visible = true;
                 btnAdd.Visible = true;
                 btnUppdate.Visible = true;
                 btnDelete.Visible = true;
@@ -469,7 +469,7 @@ namespace Demo
             }
         }
 
-        private void btnNext_Click(object sender, EventArgs e)
+        private void btnOrders_Click(object sender, EventArgs e)
         {
             this.Hide();
             Orders ordersForm = new Orders();
