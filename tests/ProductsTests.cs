@@ -38,7 +38,7 @@ namespace Demo.Tests
                 Assert.Equal(4, Rows(form).Length);
                 foreach (string name in new[] { "textBoxSearch", "comboBoxFilter", "btnOrders" })
                     Assert.Equal(search, Ui.Find<Control>(form, name).Visible);
-                foreach (string name in new[] { "btnAdd", "btnUppdate", "btnDelete", "btnClear", "textBoxID", "textBoxTitle", "textBoxImagePath" })
+                foreach (string name in new[] { "btnAdd", "btnUpdate", "btnDelete", "btnClear", "textBoxID", "textBoxTitle", "textBoxImagePath" })
                     Assert.Equal(edit, Ui.Find<Control>(form, name).Visible);
                 Assert.True(Ui.Find<Control>(form, "btnLogout").Visible);
             });
@@ -126,10 +126,10 @@ namespace Demo.Tests
                 Ui.Run(() =>
                 {
                     Products form = Ui.ShowProducts("Администратор");
-                    Ui.Click(form, "btnUppdate");
+                    Ui.Click(form, "btnUpdate");
                     ClickRow(form, Row(form, "Правка"));
                     Box(form, "textBoxTitle").Text = "Правка готова";
-                    Ui.Click(form, "btnUppdate");
+                    Ui.Click(form, "btnUpdate");
                     Assert.Null(Row(form, "Правка"));
                     Assert.NotNull(Row(form, "Правка готова"));
                     Assert.Equal(new[] { "Предупреждение: Выберите товар из таблицы для редактирования!", "Успех: Данные товара успешно обновлены!" }, Ui.Boxes);

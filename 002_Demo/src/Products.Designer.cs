@@ -35,7 +35,7 @@ namespace Demo
             textBoxSize = new TextBox();
             textBoxPrice = new TextBox();
             btnAdd = new Button();
-            btnUppdate = new Button();
+            btnUpdate = new Button();
             btnDelete = new Button();
             comboBoxFilter = new ComboBox();
             textBoxSearch = new TextBox();
@@ -108,15 +108,15 @@ namespace Demo
             btnAdd.UseVisualStyleBackColor = true;
             btnAdd.Click += btnAdd_Click;
             // 
-            // btnUppdate
+            // btnUpdate
             // 
-            btnUppdate.Location = new Point(622, 265);
-            btnUppdate.Name = "btnUppdate";
-            btnUppdate.Size = new Size(97, 23);
-            btnUppdate.TabIndex = 2;
-            btnUppdate.Text = "Редактировать";
-            btnUppdate.UseVisualStyleBackColor = true;
-            btnUppdate.Click += btnUppdate_Click;
+            btnUpdate.Location = new Point(622, 265);
+            btnUpdate.Name = "btnUpdate";
+            btnUpdate.Size = new Size(97, 23);
+            btnUpdate.TabIndex = 2;
+            btnUpdate.Text = "Редактировать";
+            btnUpdate.UseVisualStyleBackColor = true;
+            btnUpdate.Click += btnUpdate_Click;
             // 
             // btnDelete
             // 
@@ -202,7 +202,7 @@ namespace Demo
             Controls.Add(comboBoxFilter);
             Controls.Add(btnClear);
             Controls.Add(btnDelete);
-            Controls.Add(btnUppdate);
+            Controls.Add(btnUpdate);
             Controls.Add(btnAdd);
             Controls.Add(textBoxImagePath);
             Controls.Add(textBoxCountInStock);
@@ -230,7 +230,7 @@ namespace Demo
         private TextBox textBoxSize;
         private TextBox textBoxPrice;
         private Button btnAdd;
-        private Button btnUppdate;
+        private Button btnUpdate;
         private Button btnDelete;
         private ComboBox comboBoxFilter;
         private TextBox textBoxSearch;

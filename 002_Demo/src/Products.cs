@@ -45,7 +45,7 @@ namespace Demo
                 comboBoxFilter.Visible = false;
                 btnOrders.Visible = false;
                 btnAdd.Visible = false;
-                btnUppdate.Visible = false;
+                btnUpdate.Visible = false;
                 btnDelete.Visible = false;
                 btnClear.Visible = false;
                 HideCrudFields(false);
@@ -56,7 +56,7 @@ namespace Demo
                 comboBoxFilter.Visible = true;
                 btnOrders.Visible = true;
                 btnAdd.Visible = false;
-                btnUppdate.Visible = false;
+                btnUpdate.Visible = false;
                 btnDelete.Visible = false;
                 btnClear.Visible = false;
                 HideCrudFields(false);
@@ -67,7 +67,7 @@ namespace Demo
                 comboBoxFilter.Visible = true;
                 btnOrders.Visible = true;
                 btnAdd.Visible = true;
-                btnUppdate.Visible = true;
+                btnUpdate.Visible = true;
                 btnDelete.Visible = true;
                 btnClear.Visible = true;
                 HideCrudFields(true);
@@ -330,7 +330,7 @@ namespace Demo
             }
         }
 
-        private void btnUppdate_Click(object sender, EventArgs e)
+        private void btnUpdate_Click(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(textBoxID.Text))
             {
