@@ -48,7 +48,7 @@ namespace Demo
                 btnUpdate.Visible = false;
                 btnDelete.Visible = false;
                 btnClear.Visible = false;
-                HideCrudFields(false);
+                SetCrudFieldsVisible(false);
             }
             else if (AuthUser.Role == "Менеджер")
             {
@@ -59,7 +59,7 @@ namespace Demo
                 btnUpdate.Visible = false;
                 btnDelete.Visible = false;
                 btnClear.Visible = false;
-                HideCrudFields(false);
+                SetCrudFieldsVisible(false);
             }
             else if (AuthUser.Role == "Администратор")
             {
@@ -70,7 +70,7 @@ namespace Demo
                 btnUpdate.Visible = true;
                 btnDelete.Visible = true;
                 btnClear.Visible = true;
-                HideCrudFields(true);
+                SetCrudFieldsVisible(true);
             }
         }
 
@@ -78,7 +78,7 @@ namespace Demo
         /// The flag is the visibility to set: true shows the seven edit text boxes, false hides
         /// them.
         /// </summary>
-        private void HideCrudFields(bool visible)
+        private void SetCrudFieldsVisible(bool visible)
         {
             textBoxID.Visible = visible;
             textBoxTitle.Visible = visible;
